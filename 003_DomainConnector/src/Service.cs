@@ -30,6 +30,12 @@ public static class Service
 
         internal IHostApplicationLifetime lifetime;
 
+        public Worker(Types.Settings settings, IHostApplicationLifetime lifetime)
+        {
+            this.settings = settings;
+            this.lifetime = lifetime;
+        }
+
         protected override async Task ExecuteAsync(CancellationToken stoppingToken)
         {
             Log.Write("Worker started");
@@ -70,7 +76,7 @@ public static class Service
 
         private void ProcessMessages(HttpClient client)
         {
-            var polled = Types.pollForNextMessage(settings.br, settings.bs, client);
+            var polled = Types.pollForNextMessage(settings.domain, settings.tenantId, client);
             // A polling error is only logged; the loop keeps running and retries on the next tick.
             if (polled.IsError)
             {
@@ -105,7 +111,7 @@ public static class Service
         private void Enroll(HttpClient client, Types.Message message)
         {
             Log.Write("Performing enroll for user '" + message.bx + "'.");
-            var result = Connector.updateUserKeyCredential(settings.bs, settings.bu, message.bv, message.bz, message.bx, message.ca).Invoke(client);
+            var result = Connector.updateUserKeyCredential(settings.tenantId, settings.multiDc, message.bv, message.bz, message.bx, message.ca).Invoke(client);
             // Enroll failures are logged only, not rethrown, so later messages still run.
             if (result.IsError)
             {
@@ -120,7 +126,7 @@ public static class Service
         private void Unenroll(HttpClient client, Types.Message message)
         {
             Log.Write("Performing unenroll for user '" + message.bx + "'.");
-            var result = Connector.deleteUserKeyCredential(settings.bs, message.bv, message.bz, message.bx, message.ca).Invoke(client);
+            var result = Connector.deleteUserKeyCredential(settings.tenantId, message.bv, message.bz, message.bx, message.ca).Invoke(client);
             if (result.IsError)
             {
                 Log.Write("Failed to unenroll user '" + message.bx + "': " + result.ErrorValue);

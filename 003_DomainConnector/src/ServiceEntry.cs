@@ -7,6 +7,7 @@ using BiConfiguration.EndPointVars;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.FSharp.Core;
+using Sentry;
 
 namespace DomainConnector
 {
@@ -197,13 +198,18 @@ namespace DomainConnector
 
         public static int Main(string[] args)
         {
+            // An empty DSN leaves the SDK off; disposing it when Main ends flushes what was captured.
+            using IDisposable sentry = SentrySdk.Init(Environment.GetEnvironmentVariable("SENTRY_DSN") ?? "");
+
             IHost host = Host
                 .CreateDefaultBuilder()
                 .ConfigureServices((hostContext, services) =>
                 {
                     // Settings load while services are configured, so a broken settings file fails
                     // Build before any lifetime hooks or logging are registered.
-                    services.AddSingleton<Types.Settings>(loadSettings());
+                    Types.Settings settings = loadSettings();
+                    initializeLogging(settings.logLocation, settings);
+                    services.AddSingleton<Types.Settings>(settings);
 
                     services.AddHostedService<Service.Worker>();
                 })
@@ -224,7 +230,7 @@ namespace DomainConnector
 
             host.Run();
 
-            return 0;
+            return Environment.ExitCode;
         }
     }
 }
