@@ -62,7 +62,10 @@ class Handler(BaseHTTPRequestHandler):
             with lock:
                 taken = [m for m in queue if m.get("tenant_id", tenant) == tenant and m.get("domain") == domain]
                 queue[:] = [m for m in queue if m not in taken]
-            self.reply(200, taken) if taken else self.reply(204)
+            if taken:
+                self.reply(200, taken)
+            else:
+                self.reply(204)
         elif path == "/stub/handled":
             with lock:
                 self.reply(200, handled)

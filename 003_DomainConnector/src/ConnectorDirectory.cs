@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.DirectoryServices.Protocols;
 using System.Linq;
 using System.Net.Http;

@@ -138,7 +138,6 @@ namespace DomainConnector
                     webProxy.Credentials = new NetworkCredential(proxy.credentials.Value.user, proxy.credentials.Value.password);
                 }
                 handler.Proxy = webProxy;
-                handler.UseProxy = true;
             }
             var client = new HttpClient(handler) { BaseAddress = new Uri(settings.baseUri.TrimEnd('/') + "/") };
             client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", settings.token);
