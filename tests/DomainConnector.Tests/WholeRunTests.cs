@@ -49,6 +49,9 @@ public class WholeRunTests
             Process.Start("kill", $"-INT {service.Id}").WaitForExit();
             Assert.True(service.WaitForExit(20000));
             Assert.Equal(0, service.ExitCode);
+            string log = File.ReadAllText("/var/tmp/domain_connector/domain_connector.log");
+            Assert.Contains($"TenantId: {tenant}", log);
+            Assert.EndsWith("Application shut down", log.TrimEnd());
         }
         finally
         {
