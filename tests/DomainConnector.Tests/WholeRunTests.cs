@@ -12,10 +12,12 @@ namespace DomainConnector.Tests;
 [Collection("settings.ini")]
 public class WholeRunTests
 {
+    private const string LogLocation = "/var/tmp/domain_connector";
+
     private static Process StartService(string tenant, bool multiDc, string sentryDsn = null)
     {
         File.WriteAllText(ServiceEntry.getSettingsFilePath(),
-            $"[settings]\nlogLocation=/var/tmp/domain_connector\nbaseUri={Stubs.CloudUri}\ntoken={Stubs.Token}\n" +
+            $"[settings]\nlogLocation={LogLocation}\nbaseUri={Stubs.CloudUri}\ntoken={Stubs.Token}\n" +
             $"domain=localhost\ntenantId={tenant}\nmultiDc={(multiDc ? "true" : "false")}\n");
         var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "DomainConnector.dll"))
         {
@@ -49,7 +51,7 @@ public class WholeRunTests
             Process.Start("kill", $"-INT {service.Id}").WaitForExit();
             Assert.True(service.WaitForExit(20000));
             Assert.Equal(0, service.ExitCode);
-            string log = File.ReadAllText("/var/tmp/domain_connector/domain_connector.log");
+            string log = File.ReadAllText(Path.Combine(LogLocation, "domain_connector.log"));
             Assert.Contains($"TenantId: {tenant}", log);
             Assert.EndsWith("Application shut down", log.TrimEnd());
         }
